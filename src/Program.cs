@@ -14,8 +14,14 @@ namespace PostEnvire {
             if (Arc == 64) {
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\\PostgreSQL\\Installations\\postgresql-x64-9.2"))
                 {
+                    if (key == null)
+                    {
+                        Console.Error.WriteLine("PostgreSQL 9.2 (64-bit) is not installed.");
+                        System.Environment.ExitCode = 1;
+                        return;
+                    }
                     string mypath = (string)key.GetValue("Base Directory") + "\\bin";
-                    string oldPath = Environment.GetEnvironmentVariable("PATH");
+                    string oldPath = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine);
                     // This is a case-sensitive substring test. If the folder is already present,
                     // PATH is written back unchanged.
                     if (!oldPath.Contains(mypath))
@@ -40,8 +46,14 @@ namespace PostEnvire {
             {
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\\PostgreSQL\\Installations\\postgresql-9.2"))
                 {
+                    if (key == null)
+                    {
+                        Console.Error.WriteLine("PostgreSQL 9.2 (32-bit) is not installed.");
+                        System.Environment.ExitCode = 1;
+                        return;
+                    }
                     string mypath = (string)key.GetValue("Base Directory") + "\\bin";
-                    string oldPath = Environment.GetEnvironmentVariable("PATH");
+                    string oldPath = Environment.GetEnvironmentVariable("PATH", EnvironmentVariableTarget.Machine);
                     if (!oldPath.Contains(mypath))
                     {
                         if (!oldPath.Equals(""))

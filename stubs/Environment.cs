@@ -5,11 +5,12 @@ using Microsoft.Win32;
 using System;
 namespace PostEnvire {
     static class Environment {
-        public static string GetEnvironmentVariable(string name) {
-            return System.Environment.GetEnvironmentVariable(name);
+        const string Key = @"SYSTEM\CurrentControlSet\Control\Session Manager\Environment";
+        public static string GetEnvironmentVariable(string name, EnvironmentVariableTarget target) {
+            return (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + Key, name, null);
         }
         public static void SetEnvironmentVariable(string name, string value, EnvironmentVariableTarget target) {
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Session Manager\Environment"))
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key))
                 key.SetValue(name, value);
         }
     }
