@@ -12,7 +12,7 @@ namespace PostEnvire {
         static void Main(string[] args) {
             int Arc = Archi();
             if (Arc == 64) {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\\PostgreSQL\\Installations\\postgresql-x64-9.2"))
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PostgreSQL\Installations\postgresql-x64-9.2"))
                 {
                     if (key == null)
                     {
@@ -44,7 +44,7 @@ namespace PostEnvire {
             }
             else
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\\PostgreSQL\\Installations\\postgresql-9.2"))
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PostgreSQL\Installations\postgresql-9.2"))
                 {
                     if (key == null)
                     {
