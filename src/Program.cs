@@ -3,15 +3,14 @@ using System;
 namespace PostEnvire {
     class Program {
         static int Archi() {
-            string sOS = System.Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
+            string architecture = System.Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
             // Only the first three characters are compared, ignoring case, so any value not
             // starting with x86 counts as 64-bit, and a missing value counts as 32-bit.
-            return (!string.IsNullOrEmpty(sOS) && string.Compare(sOS, 0, "x86", 0, 3, true) != 0) ? 64 : 32;
+            return (!string.IsNullOrEmpty(architecture) && string.Compare(architecture, 0, "x86", 0, 3, true) != 0) ? 64 : 32;
         }
         /*Создание пути в переменную среды*/
         static void Main(string[] args) {
-            int Arc = Archi();
-            if (Arc == 64) {
+            if (Archi() == 64) {
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PostgreSQL\Installations\postgresql-x64-9.2"))
                 {
                     if (key == null)
